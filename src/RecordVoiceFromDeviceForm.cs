@@ -139,12 +139,9 @@ namespace RecordVoiceFromDevice
 
                         if (ContinueFlag)
                         {
-                            if (CaptureDevice == null)
-                            {
-                                // Created on the first start only. Later starts reuse this capture
-                                // and the device chosen then.
-                                CaptureDevice = CreateWaveInDevice();
-                            }
+                            // Created at each start, so the device and format chosen now are used.
+                            CaptureDevice?.Dispose();
+                            CaptureDevice = CreateWaveInDevice();
 
                             if (m_FileKindComboBox.SelectedIndex == (int)SaveFileType.SaveFileTypeMP3)
                             {
@@ -203,7 +200,8 @@ namespace RecordVoiceFromDevice
         {
             var captureDevice = new WasapiLoopbackCapture((MMDevice)m_ComboWasapiLoopbackDevices.SelectedItem);
             int sampleRate = int.Parse((string)m_ComboBoxSampleRate.SelectedItem);
-            int channelNumber = m_ChannelComboBox.SelectedIndex;
+            int channelNumber = m_ChannelComboBox.SelectedIndex + 1;
+            captureDevice.WaveFormat = WaveFormat.CreateIeeeFloatWaveFormat(sampleRate, channelNumber);
 
             captureDevice.DataAvailable += OnDataAvailable;
             captureDevice.RecordingStopped += OnRecordingStopped;
