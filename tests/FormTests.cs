@@ -73,13 +73,18 @@ namespace RecordVoiceFromDevice.Tests
             Ui.WriteDevice(folder, "B quiet", 8000, 3, 0.05f);
             using (var form = Ui.ShowForm(folder))
             {
+                void RecordFrom(int device, int rate, int channels, string file, int milliseconds)
+                {
+                    Ui.Find<ComboBox>(form, "m_ComboWasapiLoopbackDevices").SelectedIndex = device;
+                    Ui.Find<ComboBox>(form, "m_ComboBoxSampleRate").SelectedIndex = rate;
+                    Ui.Find<ComboBox>(form, "m_ChannelComboBox").SelectedIndex = channels;
+                    Ui.Find<FileButtonClass>(form, "m_OutputFileButtonClass").FileName = file;
+                    Ui.Record(form, milliseconds);
+                }
                 var chart = Ui.Find<System.Windows.Forms.DataVisualization.Charting.Chart>(form, "m_chart");
                 Ui.Find<ComboBox>(form, "m_FileKindComboBox").SelectedIndex = 1;
-                Ui.Find<ComboBox>(form, "m_ComboBoxSampleRate").SelectedIndex = 5;
-                Ui.Find<ComboBox>(form, "m_ChannelComboBox").SelectedIndex = 0;
                 string first = Path.Combine(folder, "first.wav");
-                Ui.Find<FileButtonClass>(form, "m_OutputFileButtonClass").FileName = first;
-                Ui.Record(form, 1300);
+                RecordFrom(0, 5, 0, first, 1300);
 
                 Assert.NotEqual("00:00:00", Ui.Find<Label>(form, "m_DisPlayTimer").Text);
                 Assert.True(Ui.Find<Button>(form, "m_StartButton").Enabled);
@@ -97,12 +102,8 @@ namespace RecordVoiceFromDevice.Tests
                 }
 
                 // A second Start takes the device and format chosen since.
-                Ui.Find<ComboBox>(form, "m_ComboWasapiLoopbackDevices").SelectedIndex = 1;
-                Ui.Find<ComboBox>(form, "m_ComboBoxSampleRate").SelectedIndex = 0;
-                Ui.Find<ComboBox>(form, "m_ChannelComboBox").SelectedIndex = 1;
                 string second = Path.Combine(folder, "second.wav");
-                Ui.Find<FileButtonClass>(form, "m_OutputFileButtonClass").FileName = second;
-                Ui.Record(form, 500);
+                RecordFrom(1, 0, 1, second, 500);
 
                 Assert.Equal(points, chart.Series["Wave"].Points.Count);
                 using (var reader = new WaveFileReader(second))

@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -189,13 +190,25 @@ namespace RecordVoiceFromDevice.Tests
             string folder = Ui.NewFolder();
             Ui.WriteDevice(folder, "Speakers", 8000, 3, 0.5f);
             string file = Path.Combine(folder, "closed.wav");
-            var form = Ui.ShowForm(folder);
-            Ui.Find<ComboBox>(form, "m_FileKindComboBox").SelectedIndex = 1;
-            Ui.Find<FileButtonClass>(form, "m_OutputFileButtonClass").FileName = file;
-            Ui.Find<Button>(form, "m_StartButton").PerformClick();
-            Ui.Pump(() => false, 700);
-            form.Close();
-            Ui.Pump(() => false, 300);
+            Environment.SetEnvironmentVariable("STUB_RENDER_DEVICES", folder);
+            // The form runs in its own message loop, as Program.Main runs it, so that what is left
+            // queued when it closes goes with the loop.
+            var thread = new Thread(() =>
+            {
+                var form = new RecordVoiceFromDeviceForm();
+                var timer = new System.Windows.Forms.Timer { Interval = 700 };
+                timer.Tick += (s, e) => { timer.Stop(); form.Close(); };
+                form.Shown += (s, e) =>
+                {
+                    Ui.Find<ComboBox>(form, "m_FileKindComboBox").SelectedIndex = 1;
+                    Ui.Find<FileButtonClass>(form, "m_OutputFileButtonClass").FileName = file;
+                    Ui.Find<Button>(form, "m_StartButton").PerformClick();
+                    timer.Start();
+                };
+                Application.Run(form);
+            });
+            thread.Start();
+            Assert.True(thread.Join(10000));
             using (var reader = new WaveFileReader(file))
             {
                 Assert.InRange(reader.TotalTime.TotalSeconds, 0.3, 1.5);
