@@ -211,10 +211,11 @@ namespace RecordVoiceFromDevice
         private void OnDataAvailable(object sender, WaveInEventArgs e)
         {
             // DataAvailable is raised off the UI thread, and controls and writers are touched only
-            // on the UI thread.
+            // on the UI thread. The capture overwrites its buffer with the next delivery, so the
+            // UI thread gets a copy.
             if (InvokeRequired)
             {
-                BeginInvoke(new EventHandler<WaveInEventArgs>(OnDataAvailable), sender, e);
+                BeginInvoke(new EventHandler<WaveInEventArgs>(OnDataAvailable), sender, new WaveInEventArgs(e.Buffer.Take(e.BytesRecorded).ToArray(), e.BytesRecorded));
             }
             else
             {

@@ -1,7 +1,8 @@
 // Stand-in for the sound device, which these machines lack: NAudio's WASAPI classes
 // (NAudio.CoreAudioApi and WasapiLoopbackCapture). The render devices are the .wav files of the
 // folder that the environment variable STUB_RENDER_DEVICES names, and capturing from one delivers
-// what that file plays, paced in real time, as loopback capture would.
+// what that file plays, paced in real time, as loopback capture would, in one buffer that each
+// delivery overwrites.
 using NAudio.Wave;
 using NAudio.Wave.SampleProviders;
 using System;
@@ -129,7 +130,6 @@ namespace NAudio.Wave
                         {
                             Buffer.BlockCopy(samples, 0, buffer, 0, count * 4);
                             DataAvailable?.Invoke(this, new WaveInEventArgs(buffer, count * 4));
-                            buffer = new byte[buffer.Length];
                             delivered += count;
                         }
                     }

@@ -115,5 +115,39 @@ namespace RecordVoiceFromDevice.Tests
                 }
             }
         }
+
+        [Fact]
+        public void RecordingKeepsEachBufferWhileUiIsBusy()
+        {
+            string folder = Ui.NewFolder();
+            using (var writer = new WaveFileWriter(Path.Combine(folder, "Ramp.wav"), WaveFormat.CreateIeeeFloatWaveFormat(8000, 1)))
+            {
+                for (int i = 0; i < 16000; i++)
+                {
+                    writer.WriteSample(i / 16000f);
+                }
+            }
+            using (var form = Ui.ShowForm(folder))
+            {
+                string file = Path.Combine(folder, "ramp.wav");
+                Ui.Find<ComboBox>(form, "m_ComboBoxSampleRate").SelectedIndex = 0;
+                Ui.Find<ComboBox>(form, "m_ChannelComboBox").SelectedIndex = 0;
+                Ui.Find<ComboBox>(form, "m_FileKindComboBox").SelectedIndex = 1;
+                Ui.Find<FileButtonClass>(form, "m_OutputFileButtonClass").FileName = file;
+                // The UI thread is held while the device delivers several buffers.
+                form.BeginInvoke((System.Action)(() => Thread.Sleep(600)));
+                Ui.Record(form, 1000);
+
+                using (var reader = new WaveFileReader(file))
+                {
+                    float[] samples = new float[reader.SampleCount];
+                    Assert.InRange(reader.ToSampleProvider().Read(samples, 0, samples.Length), 7000, 16000);
+                    for (int i = 0; i < samples.Length; i++)
+                    {
+                        Assert.Equal(i / 16000f, samples[i]);
+                    }
+                }
+            }
+        }
     }
 }
