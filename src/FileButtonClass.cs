@@ -105,6 +105,7 @@ namespace RecordVoiceFromDevice
             {
                 m_File_drop_DragTextBox.Text=OpenFileDlg.FileName;
             }
+            OpenFileDlg.Dispose();
         }
 
         protected override void Dispose(bool disposing)

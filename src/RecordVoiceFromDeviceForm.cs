@@ -74,6 +74,7 @@ namespace RecordVoiceFromDevice
         {
             var deviceEnum = new MMDeviceEnumerator();
             List<MMDevice> devices = deviceEnum.EnumerateAudioEndPoints(DataFlow.Render, DeviceState.Active).ToList();
+            deviceEnum.Dispose();
             m_ComboWasapiLoopbackDevices.DataSource = devices;
             m_ComboWasapiLoopbackDevices.DisplayMember = "FriendlyName";
             // With no active render devices nothing is selected, and StartButton_Click then
@@ -189,6 +190,8 @@ namespace RecordVoiceFromDevice
 
             GroupBox[] gbxSender = { m_SelectRecordSrcGroupBox, m_OutPutgroupBox, m_AutoStopGroupBox };
             gbxSender.ToList().ForEach(o => o.Enabled = !isRecording);
+            // As AutoStopCheckBox_CheckedChanged sets it, minutes and seconds only while checked.
+            m_AutoStopGroupBox.Enabled = !isRecording && m_AutoStopCheckBox.Checked;
 
             m_AutoStopCheckBox.Enabled = !isRecording;
             m_StartButton.Enabled = !isRecording;

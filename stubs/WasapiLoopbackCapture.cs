@@ -38,8 +38,15 @@ namespace NAudio.CoreAudioApi
         }
     }
 
-    public class MMDeviceEnumerator
+    public class MMDeviceEnumerator : IDisposable
     {
+        /// <summary>
+        /// A folder holds nothing to release.
+        /// </summary>
+        public void Dispose()
+        {
+        }
+
         /// <summary>
         /// Every device here renders and is active, so the flow and state pick nothing out.
         /// </summary>
