@@ -19,18 +19,18 @@ namespace RecordVoiceFromDevice
             // The UI culture is set before the form is built so that its resources load in that
             // language. Only the first argument is read.
             if (args.Length > 0)
-                SetLangue(args[0]);
+                SetLanguage(args[0]);
 
             Application.Run(new RecordVoiceFromDeviceForm());
         }
 
-        private static void SetLangue(string args)
+        private static void SetLanguage(string language)
         {
             CultureInfo culture;
 
-            if ("en" == args || "zh" == args || "ja" == args)
+            if ("en" == language || "zh" == language || "ja" == language)
             {
-                culture = CultureInfo.GetCultureInfo(args);
+                culture = CultureInfo.GetCultureInfo(language);
                 Thread.CurrentThread.CurrentUICulture = culture;
             }
             else
@@ -47,13 +47,13 @@ namespace RecordVoiceFromDevice
                     break;
 
                 case 0x0004: //zh-Hans
-                case 0x0404: //zh-Hant
+                case 0x0404: //zh-TW
                 case 0x0804: //zh-CN
                 case 0x0C04: //zh-HK
                 case 0x1004: //zh-SG
                 case 0x1404: //zh-MO
-                case 0x7804: //zh-Hant
-                case 0x7C04: //zh-Bopo
+                case 0x7804: //zh
+                case 0x7C04: //zh-Hant
                     culture = CultureInfo.GetCultureInfo(0x7804);
                     Thread.CurrentThread.CurrentUICulture = culture;
 

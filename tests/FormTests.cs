@@ -33,7 +33,7 @@ namespace RecordVoiceFromDevice.Tests
             CultureInfo ui = Thread.CurrentThread.CurrentUICulture;
             try
             {
-                typeof(Program).GetMethod("SetLangue", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { argument });
+                typeof(Program).GetMethod("SetLanguage", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { argument });
                 Assert.Equal(culture, Thread.CurrentThread.CurrentUICulture.Name);
                 Assert.Equal(error, Resources.Error);
                 using (var form = Ui.ShowForm(Ui.NewFolder()))
