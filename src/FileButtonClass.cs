@@ -12,7 +12,7 @@ namespace RecordVoiceFromDevice
         private bool m_IsSave_OpenFile;
 
         private System.ComponentModel.IContainer components;
-        private GroupBox m_TileGgroupBox;
+        private GroupBox m_TitleGroupBox;
         private Drop_DragTextBox m_File_drop_DragTextBox;
         private Label label1;
         private Button m_FileButton;
@@ -42,10 +42,10 @@ namespace RecordVoiceFromDevice
             set { m_toolTip.SetToolTip(this.m_File_drop_DragTextBox,value);   }
         }
 
-        public string TileText
+        public string TitleText
         {
-            get { return m_TileGgroupBox.Text;  }
-            set { m_TileGgroupBox.Text=value;   }
+            get { return m_TitleGroupBox.Text;  }
+            set { m_TitleGroupBox.Text=value;   }
         }
 
         public string FileName
@@ -86,26 +86,26 @@ namespace RecordVoiceFromDevice
 
         private void m_FileButton_Click(object sender, EventArgs e)
         {
-            FileDialog OpenFileDlg;
+            FileDialog FileDlg;
             // IsSaveFile picks a save dialog; otherwise an open dialog.
             if ( m_IsSave_OpenFile )
             {
-                OpenFileDlg=new SaveFileDialog();
+                FileDlg=new SaveFileDialog();
             }
             else
             {
-                OpenFileDlg=new OpenFileDialog();
+                FileDlg=new OpenFileDialog();
             }      
             // Settings are read on each click, so a change applies to the next dialog.
-            OpenFileDlg.Filter=m_FileType;
-            OpenFileDlg.DefaultExt=m_FileExt;
-            OpenFileDlg.Title=m_Title;
+            FileDlg.Filter=m_FileType;
+            FileDlg.DefaultExt=m_FileExt;
+            FileDlg.Title=m_Title;
             // On cancel, the current path stays as it is.
-            if ( OpenFileDlg.ShowDialog()==DialogResult.OK )
+            if ( FileDlg.ShowDialog()==DialogResult.OK )
             {
-                m_File_drop_DragTextBox.Text=OpenFileDlg.FileName;
+                m_File_drop_DragTextBox.Text=FileDlg.FileName;
             }
-            OpenFileDlg.Dispose();
+            FileDlg.Dispose();
         }
 
         protected override void Dispose(bool disposing)
@@ -121,26 +121,26 @@ namespace RecordVoiceFromDevice
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.m_TileGgroupBox = new System.Windows.Forms.GroupBox();
+            this.m_TitleGroupBox = new System.Windows.Forms.GroupBox();
             this.m_File_drop_DragTextBox = new RecordVoiceFromDevice.Drop_DragTextBox();
             this.label1 = new System.Windows.Forms.Label();
             this.m_FileButton = new System.Windows.Forms.Button();
             this.m_toolTip = new System.Windows.Forms.ToolTip(this.components);
-            this.m_TileGgroupBox.SuspendLayout();
+            this.m_TitleGroupBox.SuspendLayout();
             this.SuspendLayout();
             // 
-            // m_TileGgroupBox
+            // m_TitleGroupBox
             // 
-            this.m_TileGgroupBox.Controls.Add(this.m_File_drop_DragTextBox);
-            this.m_TileGgroupBox.Controls.Add(this.label1);
-            this.m_TileGgroupBox.Controls.Add(this.m_FileButton);
-            this.m_TileGgroupBox.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.m_TileGgroupBox.Location = new System.Drawing.Point(0, 0);
-            this.m_TileGgroupBox.Name = "m_TileGgroupBox";
-            this.m_TileGgroupBox.Size = new System.Drawing.Size(485, 44);
-            this.m_TileGgroupBox.TabIndex = 0;
-            this.m_TileGgroupBox.TabStop = false;
-            this.m_TileGgroupBox.Text = "groupBox1";
+            this.m_TitleGroupBox.Controls.Add(this.m_File_drop_DragTextBox);
+            this.m_TitleGroupBox.Controls.Add(this.label1);
+            this.m_TitleGroupBox.Controls.Add(this.m_FileButton);
+            this.m_TitleGroupBox.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.m_TitleGroupBox.Location = new System.Drawing.Point(0, 0);
+            this.m_TitleGroupBox.Name = "m_TitleGroupBox";
+            this.m_TitleGroupBox.Size = new System.Drawing.Size(485, 44);
+            this.m_TitleGroupBox.TabIndex = 0;
+            this.m_TitleGroupBox.TabStop = false;
+            this.m_TitleGroupBox.Text = "groupBox1";
             // 
             // m_File_drop_DragTextBox
             // 
@@ -174,11 +174,11 @@ namespace RecordVoiceFromDevice
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.Controls.Add(this.m_TileGgroupBox);
+            this.Controls.Add(this.m_TitleGroupBox);
             this.Name = "FileButtonClass";
             this.Size = new System.Drawing.Size(485, 44);
-            this.m_TileGgroupBox.ResumeLayout(false);
-            this.m_TileGgroupBox.PerformLayout();
+            this.m_TitleGroupBox.ResumeLayout(false);
+            this.m_TitleGroupBox.PerformLayout();
             this.ResumeLayout(false);
 
         }

@@ -167,7 +167,7 @@ namespace RecordVoiceFromDevice
             this.m_OutputFileButtonClass.IsSaveFile = true;
             resources.ApplyResources(this.m_OutputFileButtonClass, "m_OutputFileButtonClass");
             this.m_OutputFileButtonClass.Name = "m_OutputFileButtonClass";
-            this.m_OutputFileButtonClass.TileText = "保存ファイル設定";
+            this.m_OutputFileButtonClass.TitleText = "保存ファイル設定";
             this.m_OutputFileButtonClass.Title = "请选择保存录音结果的文件";
             this.m_OutputFileButtonClass.ToolTip = "";
             // 

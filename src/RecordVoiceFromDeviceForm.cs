@@ -61,7 +61,7 @@ namespace RecordVoiceFromDevice
 
             m_OutputFileButtonClass.ToolTip = Resources.ToolTipFile;
             m_OutputFileButtonClass.Title = Resources.FileSaveTitle;
-            m_OutputFileButtonClass.TileText = Resources.FileSaveBoxTitle;
+            m_OutputFileButtonClass.TitleText = Resources.FileSaveBoxTitle;
             m_OutputFileButtonClass.ButtonText = Resources.File;
             m_ToolTip.SetToolTip(m_chart, Resources.ToolTipChart);
 
