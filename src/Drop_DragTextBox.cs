@@ -17,11 +17,11 @@ namespace RecordVoiceFromDevice
 
        private void TextBox_DragDrop(Object sender, DragEventArgs e)
        {
-           string[] Path=(string[])e.Data.GetData(DataFormats.FileDrop);
+           string[] Paths=(string[])e.Data.GetData(DataFormats.FileDrop);
            // When several files are dropped, only the first path is kept.
-           if ( Path.GetLength(0) > 0 )
+           if ( Paths.GetLength(0) > 0 )
            {
-               Text=Path[0];
+               Text=Paths[0];
            }   
        }
 
