@@ -250,7 +250,7 @@ namespace RecordVoiceFromDevice
             resources.ApplyResources(this.m_PlayButton, "m_PlayButton");
             this.m_PlayButton.Name = "m_PlayButton";
             this.m_PlayButton.UseVisualStyleBackColor = true;
-            this.m_PlayButton.Click += new System.EventHandler(this.PlayButton1_Click);
+            this.m_PlayButton.Click += new System.EventHandler(this.PlayButton_Click);
             // 
             // m_StopButton
             // 

@@ -185,11 +185,11 @@ namespace RecordVoiceFromDevice
         private void SetControlStates(bool isRecording)
         {
 
-            Button[] sender = { m_PlayButton };
-            sender.ToList().ForEach(o => o.Enabled = !isRecording);
+            Button[] buttons = { m_PlayButton };
+            buttons.ToList().ForEach(o => o.Enabled = !isRecording);
 
-            GroupBox[] gbxSender = { m_SelectRecordSrcGroupBox, m_OutPutgroupBox, m_AutoStopGroupBox };
-            gbxSender.ToList().ForEach(o => o.Enabled = !isRecording);
+            GroupBox[] groupBoxes = { m_SelectRecordSrcGroupBox, m_OutPutgroupBox, m_AutoStopGroupBox };
+            groupBoxes.ToList().ForEach(o => o.Enabled = !isRecording);
             // As AutoStopCheckBox_CheckedChanged sets it, minutes and seconds only while checked.
             m_AutoStopGroupBox.Enabled = !isRecording && m_AutoStopCheckBox.Checked;
 
@@ -369,7 +369,7 @@ namespace RecordVoiceFromDevice
             WriterToMp3File?.Dispose();
         }
 
-        private void PlayButton1_Click(object sender, EventArgs e)
+        private void PlayButton_Click(object sender, EventArgs e)
         {
             try
             {
