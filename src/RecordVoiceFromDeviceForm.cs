@@ -21,7 +21,7 @@ namespace RecordVoiceFromDevice
         private LameMP3FileWriter WriterToMp3File;
         private const int SAMPLENUM_FOR_GRAPH = 1000;
         private const int MAX_GRAPH_X = 1000;
-        private const float CAN_DRAW_NUM = (float)0.1;
+        private const float CAN_DRAW_NUM = 0.1f;
         private DateTime m_RecordTime;
         private float[] DrawPoint = new float[SAMPLENUM_FOR_GRAPH];
 
@@ -48,9 +48,9 @@ namespace RecordVoiceFromDevice
 
             m_ComboBoxSampleRate.SelectedIndex = 4;
             m_ChannelComboBox.SelectedIndex = 1;
-            // Index 0 is MP3. The change from the initial -1 fires
-            // FileKindComboBox_SelectedIndexChanged, which sets the mp3 extension and filter.
-            m_FileKindComboBox.SelectedIndex = 0;
+            // The change from the initial -1 fires FileKindComboBox_SelectedIndexChanged, which sets
+            // the mp3 extension and filter.
+            m_FileKindComboBox.SelectedIndex = (int)SaveFileType.SaveFileTypeMP3;
 
             m_ToolTip.SetToolTip(m_ComboWasapiLoopbackDevices, Resources.ToolTipDevice);
             m_ToolTip.SetToolTip(m_FileKindComboBox, Resources.ToolTipSaveTo);
@@ -124,7 +124,6 @@ namespace RecordVoiceFromDevice
                             }
                             else
                             {
-                                // NerverTimerSettingIsOKFlag
                                 DialogResult wResult = MessageBox.Show(
                                                        Resources.NoTimersetting,
                                                        Resources.Warning,
@@ -188,7 +187,7 @@ namespace RecordVoiceFromDevice
             Button[] buttons = { m_PlayButton };
             buttons.ToList().ForEach(o => o.Enabled = !isRecording);
 
-            GroupBox[] groupBoxes = { m_SelectRecordSrcGroupBox, m_OutPutgroupBox, m_AutoStopGroupBox };
+            GroupBox[] groupBoxes = { m_SelectRecordSrcGroupBox, m_OutPutgroupBox };
             groupBoxes.ToList().ForEach(o => o.Enabled = !isRecording);
             // As AutoStopCheckBox_CheckedChanged sets it, minutes and seconds only while checked.
             m_AutoStopGroupBox.Enabled = !isRecording && m_AutoStopCheckBox.Checked;
